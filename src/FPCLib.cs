@@ -1,0 +1,305 @@
+using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace FPCLib
+{
+    #region COM Interfaces
+
+    /// <summary>
+    /// Declaration order fixes the COM vtable layout, so members must not be reordered, inserted or
+    /// removed here.
+    /// </summary>
+    [ComImport]
+    [DefaultMember("InternalPath")]
+    [Guid("F8476F19-0248-4A54-BEEF-84AA34ACD848")]
+    [TypeLibType((short)0x10C0)]
+    public interface IFPCPathMapping
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(100)]
+        void Refresh();
+
+        /// <summary>
+        /// With the defaults, saving reloads the configuration but does not reset the services that
+        /// the change needs restarted.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(101)]
+        void Save([In] bool fResetRequiredServices = false, [In] bool fReloadConfiguration = true);
+    }
+
+    [ComImport]
+    [DefaultMember("Item")]
+    [Guid("B505D2AC-4F70-4761-BAAD-B8A6AE2B96BA")]
+    [TypeLibType((short)0x10C0)]
+    public interface IFPCPathMappings : System.Collections.IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler,
+            MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        System.Collections.IEnumerator GetEnumerator();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(0)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        FPCPathMapping Item([In, MarshalAs(UnmanagedType.Struct)] object Index);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(102)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        FPCPathMapping Add([In, MarshalAs(UnmanagedType.BStr)] string InternalPath, [In] bool SameAsInternal, [In, MarshalAs(UnmanagedType.BStr)] string ExternalPath);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(103)]
+        void Remove([In, MarshalAs(UnmanagedType.Struct)] object v);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(100)]
+        void Refresh();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(101)]
+        void Save([In] bool fResetRequiredServices = false, [In] bool fReloadConfiguration = true);
+    }
+
+    [ComImport]
+    [Guid("37FEA673-89F3-4E50-B8A1-59A4A1A9B2F0")]
+    [TypeLibType((short)0x10C0)]
+    public interface IFPCPersist
+    {
+        /// <summary>
+        /// These default strings are passed to the server as given, so omitting EncryptionPassword
+        /// or Comment sends "0" rather than null or an empty string.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(106)]
+        void Export([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData,
+                    [In, MarshalAs(UnmanagedType.BStr)] string EncryptionPassword = "0",
+                    [In, MarshalAs(UnmanagedType.BStr)] string Comment = "0");
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(107)]
+        void Import([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData,
+                    [In, MarshalAs(UnmanagedType.BStr)] string EncryptionPassword = "0",
+                    [In] bool CleanCollections = false, [In] bool fResetRequiredServices = false,
+                    [In] bool fReloadConfiguration = true);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(119)]
+        void ExportToFile([In, MarshalAs(UnmanagedType.BStr)] string XmlFileName, [In] int OptionalData,
+                          [In, MarshalAs(UnmanagedType.BStr)] string EncryptionPassword = "0",
+                          [In, MarshalAs(UnmanagedType.BStr)] string Comment = "0");
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(118)]
+        void ImportFromFile([In, MarshalAs(UnmanagedType.BStr)] string XmlFileName, [In] int OptionalData,
+                            [In, MarshalAs(UnmanagedType.BStr)] string EncryptionPassword = "0",
+                            [In] bool CleanCollections = false, [In] bool fResetRequiredServices = false,
+                            [In] bool fReloadConfiguration = true);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(113)]
+        bool CanImport([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] bool bValidateSchema = false);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(108)]
+        void LoadDocProperties([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [Optional, DefaultParameterValue("0"), Out, MarshalAs(UnmanagedType.BStr)] out string ItemType, [Optional, DefaultParameterValue(0), Out] out int OptionalData, [Optional, DefaultParameterValue("0"), Out, MarshalAs(UnmanagedType.BStr)] out string Comment);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(101)]
+        void Save([In] bool fResetRequiredServices = false, [In] bool fReloadConfiguration = true);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(100)]
+        void Refresh();
+
+        /// <summary>
+        /// The event handle is passed as a 32-bit unsigned value, so it only fits a handle that is
+        /// representable in 32 bits.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(111)]
+        [TypeLibFunc((short)1)]
+        void WaitForChanges([In] uint hEvent);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(112)]
+        [TypeLibFunc((short)1)]
+        void CancelWaitForChanges();
+
+        /// <summary>
+        /// The returned int is a bit mask, so test individual bits rather than comparing the whole
+        /// value.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(115)]
+        int GetServiceRestartMask();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(116)]
+        [TypeLibFunc((short)0x40)]
+        int GetDirtyFeatureMask();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(117)]
+        [TypeLibFunc((short)0x40)]
+        void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData,
+                         [In, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] string EncryptionPassword,
+                         [In, Optional, DefaultParameterValue(false)] bool CleanCollections,
+                         [In, Optional, DefaultParameterValue(false)] bool fResetRequiredServices,
+                         [In, Optional, DefaultParameterValue(true)] bool fReloadConfiguration,
+                         [Optional, DefaultParameterValue("0"), Out, MarshalAs(UnmanagedType.BStr)] out string pbstrNewItemKey);
+    }
+
+    /// <summary>
+    /// InterfaceType 2 makes this a dispatch-only interface, so calls go by DispId through
+    /// IDispatch and not through a vtable.
+    /// </summary>
+    [ComImport]
+    [Guid("D5DF7881-38EF-48D8-94F8-74B8994ECCC2")]
+    [TypeLibType((short)0x1000)]
+    [InterfaceType((short)2)]
+    public interface IFPCPersistSink
+    {
+        /// <summary>
+        /// Percentage is an int, presumably in the range 0 to 100, and is sent repeatedly while an
+        /// export or import runs.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        void Progress([In] int Percentage);
+    }
+
+    /// <summary>
+    /// This delegate matches Progress, so an event-style handler can receive the same Percentage
+    /// value.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void IFPCPersistSink_ProgressEventHandler([In] int Percentage);
+
+    [ComImport]
+    [DefaultMember("Item")]
+    [TypeLibType((short)0x10C0)]
+    [Guid("63B19C74-2D90-40B6-A432-C61C03DE7826")]
+    public interface IFPCPoliciesInTemplate : System.Collections.IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(0)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        FPCPolicyInTemplate Item([MarshalAs(UnmanagedType.Struct)] object v);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler,
+            MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        System.Collections.IEnumerator GetEnumerator();
+    }
+
+    [ComImport]
+    [DefaultMember("Name")]
+    [TypeLibType((short)0x1040)]
+    [Guid("C4B4D0AC-DCAE-43BE-B2C5-6E30D3DC9FFC")]
+    public interface IFPCPolicyRule : IFPCPersist
+    {
+        /// <summary>
+        /// Re-declared with "new" so each member keeps its own vtable slot; the order of members
+        /// here must match the COM interface layout exactly, or calls land on the wrong method.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(106)]
+        new void Export([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData,
+                        [In, MarshalAs(UnmanagedType.BStr)] string EncryptionPassword = "0",
+                        [In, MarshalAs(UnmanagedType.BStr)] string Comment = "0");
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(107)]
+        new void Import([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData,
+                        [In, MarshalAs(UnmanagedType.BStr)] string EncryptionPassword = "0",
+                        [In] bool CleanCollections = false, [In] bool fResetRequiredServices = false,
+                        [In] bool fReloadConfiguration = true);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(119)]
+        new void ExportToFile([In, MarshalAs(UnmanagedType.BStr)] string XmlFileName, [In] int OptionalData,
+                              [In, MarshalAs(UnmanagedType.BStr)] string EncryptionPassword = "0",
+                              [In, MarshalAs(UnmanagedType.BStr)] string Comment = "0");
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(118)]
+        new void ImportFromFile([In, MarshalAs(UnmanagedType.BStr)] string XmlFileName, [In] int OptionalData,
+                                [In, MarshalAs(UnmanagedType.BStr)] string EncryptionPassword = "0",
+                                [In] bool CleanCollections = false, [In] bool fResetRequiredServices = false,
+                                [In] bool fReloadConfiguration = true);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(113)]
+        new bool CanImport([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] bool bValidateSchema = false);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(108)]
+        new void LoadDocProperties([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [Optional, DefaultParameterValue("0"), Out, MarshalAs(UnmanagedType.BStr)] out string ItemType, [Optional, DefaultParameterValue(0), Out] out int OptionalData, [Optional, DefaultParameterValue("0"), Out, MarshalAs(UnmanagedType.BStr)] out string Comment);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(101)]
+        new void Save([In] bool fResetRequiredServices = false, [In] bool fReloadConfiguration = true);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(100)]
+        new void Refresh();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(111)]
+        [TypeLibFunc((short)1)]
+        new void WaitForChanges([In] uint hEvent);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(112)]
+        [TypeLibFunc((short)1)]
+        new void CancelWaitForChanges();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(115)]
+        new int GetServiceRestartMask();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(116)]
+        [TypeLibFunc((short)0x40)]
+        new int GetDirtyFeatureMask();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(117)]
+        [TypeLibFunc((short)0x40)]
+        new void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData,
+                             [In, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] string EncryptionPassword,
+                             [In, Optional, DefaultParameterValue(false)] bool CleanCollections,
+                             [In, Optional, DefaultParameterValue(false)] bool fResetRequiredServices,
+                             [In, Optional, DefaultParameterValue(true)] bool fReloadConfiguration,
+                             [Optional, DefaultParameterValue("0"), Out, MarshalAs(UnmanagedType.BStr)] out string pbstrNewItemKey);
+
+        /// <summary>
+        /// This clears any schedule, so the rule applies at all times.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(11)]
+        void SetAppliesAlways();
+
+        /// <summary>
+        /// The schedule is chosen by name, so the name has to match a schedule known to the server.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(12)]
+        void SetSchedule([MarshalAs(UnmanagedType.BStr)] string ScheduleName);
+
+        /// <summary>
+        /// This sets both ends of the allowed source port range in a single call, for example 1024
+        /// and 65535.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(16)]
+        void SetLimitSourcePortRange([In] int PortLow, [In] int PortHi);
+    }
+    #endregion
+}
