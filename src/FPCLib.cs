@@ -180,6 +180,36 @@ namespace FPCLib
     [ComVisible(false)]
     public delegate void IFPCPersistSink_ProgressEventHandler([In] int Percentage);
 
+    /// <summary>
+    /// Source interface of the Progress event. Adding or removing a handler on a COM object makes
+    /// the runtime create IFPCPersistSink_EventProvider for that object.
+    /// </summary>
+    [ComEventInterface(typeof(IFPCPersistSink), typeof(IFPCPersistSink_EventProvider))]
+    [ComVisible(false)]
+    public interface IFPCPersistSink_Event
+    {
+        event IFPCPersistSink_ProgressEventHandler Progress;
+    }
+
+    /// <summary>
+    /// Connects Progress handlers to the COM object's IFPCPersistSink connection point, DispId 1.
+    /// </summary>
+    internal sealed class IFPCPersistSink_EventProvider : IFPCPersistSink_Event
+    {
+        private readonly object m_ConnectionPointContainer;
+
+        public IFPCPersistSink_EventProvider(object pSrc)
+        {
+            m_ConnectionPointContainer = pSrc;
+        }
+
+        public event IFPCPersistSink_ProgressEventHandler Progress
+        {
+            add { ComEventsHelper.Combine(m_ConnectionPointContainer, typeof(IFPCPersistSink).GUID, 1, value); }
+            remove { ComEventsHelper.Remove(m_ConnectionPointContainer, typeof(IFPCPersistSink).GUID, 1, value); }
+        }
+    }
+
     [ComImport]
     [DefaultMember("Item")]
     [TypeLibType((short)0x10C0)]
@@ -300,6 +330,139 @@ namespace FPCLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(16)]
         void SetLimitSourcePortRange([In] int PortLow, [In] int PortHi);
+    }
+
+    [ComImport]
+    [Guid("37FEA673-89F3-4E50-B8A1-59A4A1A9B2F0")]
+    [CoClass(typeof(FPCPersistClass))]
+    public interface FPCPersist : IFPCPersist, IFPCPersistSink_Event
+    {
+    }
+
+    [ComImport]
+    [Guid("19314010-F529-4A3A-A30F-038875491D2C")]
+    [CoClass(typeof(FPCPoliciesClass))]
+    public interface FPCPolicies : IFPCEEPolicies, IFPCPersistSink_Event
+    {
+    }
+
+    [ComImport]
+    [Guid("D4CF67A5-AC6E-4CBB-892E-631D8A5DDB10")]
+    [CoClass(typeof(FPCNonWindowsUsersClass))]
+    public interface FPCNonWindowsUsers : IFPCNonWindowsUsers
+    {
+    }
+
+    [ComImport]
+    [Guid("B505D2AC-4F70-4761-BAAD-B8A6AE2B96BA")]
+    [CoClass(typeof(FPCPathMappingsClass))]
+    public interface FPCPathMappings : IFPCPathMappings
+    {
+    }
+
+    [ComImport]
+    [Guid("F8476F19-0248-4A54-BEEF-84AA34ACD848")]
+    [CoClass(typeof(FPCPathMappingClass))]
+    public interface FPCPathMapping : IFPCPathMapping
+    {
+    }
+
+    [ComImport]
+    [Guid("63B19C74-2D90-40B6-A432-C61C03DE7826")]
+    [CoClass(typeof(FPCPoliciesInTemplateClass))]
+    public interface FPCPoliciesInTemplate : IFPCPoliciesInTemplate
+    {
+    }
+
+    /// <summary>
+    /// Types that this library only passes along as parameters and return values; none of their
+    /// members is declared here.
+    /// </summary>
+    [ComImport]
+    [Guid("BC60CC51-C113-4E96-9DF6-14B6FA2E209B")]
+    public interface FPCPolicy
+    {
+    }
+
+    [ComImport]
+    [Guid("D2DE10ED-CBE9-4077-8947-56BEBA9A633B")]
+    public interface FPCPolicyInTemplate
+    {
+    }
+
+    [ComImport]
+    [Guid("4633B5B7-9436-4A08-A987-0C1DE077BFA3")]
+    public interface FPCNonWindowsUser
+    {
+    }
+
+    [ComImport]
+    [Guid("3DA9A444-2141-48C3-B6A4-120950C52EB0")]
+    public interface FPCLDTEntry
+    {
+    }
+
+    [ComImport]
+    [Guid("A37BA1D9-1A00-4BFB-A8F2-CB70D814B796")]
+    public interface FPCVendorParametersSet
+    {
+    }
+
+    [ComImport]
+    [Guid("56F5EE5A-D232-4542-820C-5C935DC186C2")]
+    public interface FPC
+    {
+    }
+
+    [ComImport]
+    [Guid("DA75C4C2-ACCD-4959-B98C-5200C1478C44")]
+    public interface FPCArray
+    {
+    }
+
+    [ComImport]
+    [Guid("370FC218-04F8-4317-B5AC-CD89A96DF8D7")]
+    public interface IFPCEEServer
+    {
+    }
+
+    [ComImport]
+    [Guid("B9E07541-EA2C-4745-B02A-EFAD58F5693E")]
+    public interface IFPCCollectionInternal
+    {
+    }
+    #endregion
+
+    #region COM Enums
+
+    public enum ComObjStatus
+    {
+        objRefreshing,
+        objSaving
+    }
+
+    public enum FpcItemScope
+    {
+    }
+
+    public enum FpcVerifyType
+    {
+    }
+
+    public enum FpcExportImportOptionalData
+    {
+    }
+
+    public enum FpcProtocolCategory
+    {
+    }
+
+    public enum FpcCopyElementsType
+    {
+    }
+
+    public enum FpcBrowserConfigScriptFlag
+    {
     }
     #endregion
 }

@@ -80,5 +80,6 @@ namespace FPCLib {
         [DispId(0x66), MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern FPCPolicy Add([MarshalAs(UnmanagedType.BStr)] string Name);
+        public virtual extern event IFPCPersistSink_ProgressEventHandler Progress;
     }
 }
