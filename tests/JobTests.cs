@@ -234,8 +234,9 @@ namespace FPCLib.Tests
             IFPCWebBrowserClientConfig browser = FpcStandIn.Create<IFPCWebBrowserClientConfig>("Browser");
 
             browser.SetBrowserConfigScript((FpcBrowserConfigScriptFlag)1, "proxy.pac");
-            Assert.Equal("1", Exported(browser)["SetBrowserConfigScript"].GetAttribute("Flag"));
-            Assert.Equal("proxy.pac", Exported(browser)["SetBrowserConfigScript"].GetAttribute("Script"));
+            XmlElement script = Exported(browser)["SetBrowserConfigScript"];
+            Assert.Equal("1", script.GetAttribute("Flag"));
+            Assert.Equal("proxy.pac", script.GetAttribute("Script"));
             browser.SetBrowserConfigScript((FpcBrowserConfigScriptFlag)2);
             Assert.Equal("", Exported(browser)["SetBrowserConfigScript"].GetAttribute("Script"));
         }
