@@ -14,7 +14,7 @@ namespace FPCLib
     [ComImport]
     [DefaultMember("InternalPath")]
     [Guid("F8476F19-0248-4A54-BEEF-84AA34ACD848")]
-    [TypeLibType((short)0x10C0)]
+    [TypeLibType(0x10C0)]
     public interface IFPCPathMapping
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -33,7 +33,7 @@ namespace FPCLib
     [ComImport]
     [DefaultMember("Item")]
     [Guid("B505D2AC-4F70-4761-BAAD-B8A6AE2B96BA")]
-    [TypeLibType((short)0x10C0)]
+    [TypeLibType(0x10C0)]
     public interface IFPCPathMappings : System.Collections.IEnumerable
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -67,7 +67,7 @@ namespace FPCLib
 
     [ComImport]
     [Guid("37FEA673-89F3-4E50-B8A1-59A4A1A9B2F0")]
-    [TypeLibType((short)0x10C0)]
+    [TypeLibType(0x10C0)]
     public interface IFPCPersist
     {
         /// <summary>
@@ -122,12 +122,12 @@ namespace FPCLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(111)]
-        [TypeLibFunc((short)1)]
+        [TypeLibFunc(1)]
         void WaitForChanges([In] uint hEvent);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(112)]
-        [TypeLibFunc((short)1)]
+        [TypeLibFunc(1)]
         void CancelWaitForChanges();
 
         /// <summary>
@@ -140,12 +140,12 @@ namespace FPCLib
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(116)]
-        [TypeLibFunc((short)0x40)]
+        [TypeLibFunc(0x40)]
         int GetDirtyFeatureMask();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(117)]
-        [TypeLibFunc((short)0x40)]
+        [TypeLibFunc(0x40)]
         void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData,
                          [In, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] string EncryptionPassword,
                          [In, Optional, DefaultParameterValue(false)] bool CleanCollections,
@@ -160,8 +160,8 @@ namespace FPCLib
     /// </summary>
     [ComImport]
     [Guid("D5DF7881-38EF-48D8-94F8-74B8994ECCC2")]
-    [TypeLibType((short)0x1000)]
-    [InterfaceType((short)2)]
+    [TypeLibType(0x1000)]
+    [InterfaceType(2)]
     public interface IFPCPersistSink
     {
         /// <summary>
@@ -212,7 +212,7 @@ namespace FPCLib
 
     [ComImport]
     [DefaultMember("Item")]
-    [TypeLibType((short)0x10C0)]
+    [TypeLibType(0x10C0)]
     [Guid("63B19C74-2D90-40B6-A432-C61C03DE7826")]
     public interface IFPCPoliciesInTemplate : System.Collections.IEnumerable
     {
@@ -230,7 +230,7 @@ namespace FPCLib
 
     [ComImport]
     [DefaultMember("Name")]
-    [TypeLibType((short)0x1040)]
+    [TypeLibType(0x1040)]
     [Guid("C4B4D0AC-DCAE-43BE-B2C5-6E30D3DC9FFC")]
     public interface IFPCPolicyRule : IFPCPersist
     {
@@ -282,12 +282,12 @@ namespace FPCLib
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(111)]
-        [TypeLibFunc((short)1)]
+        [TypeLibFunc(1)]
         new void WaitForChanges([In] uint hEvent);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(112)]
-        [TypeLibFunc((short)1)]
+        [TypeLibFunc(1)]
         new void CancelWaitForChanges();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -296,12 +296,12 @@ namespace FPCLib
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(116)]
-        [TypeLibFunc((short)0x40)]
+        [TypeLibFunc(0x40)]
         new int GetDirtyFeatureMask();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(117)]
-        [TypeLibFunc((short)0x40)]
+        [TypeLibFunc(0x40)]
         new void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData,
                              [In, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] string EncryptionPassword,
                              [In, Optional, DefaultParameterValue(false)] bool CleanCollections,

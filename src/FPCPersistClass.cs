@@ -61,13 +61,13 @@ namespace FPCLib {
         /// <summary>
         /// TypeLibFunc 0x40 hides this method in the type library, although it can still be called.
         /// </summary>
-        [DispId(0x74), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x40)]
+        [DispId(0x74), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40)]
         public virtual extern int GetDirtyFeatureMask();
         /// <summary>
         /// Import variant that hands back the key of the created item through pbstrNewItemKey. Its
         /// optional inputs have the same defaults as Import.
         /// </summary>
-        [TypeLibFunc((short) 0x40), MethodImpl(MethodImplOptions.InternalCall), DispId(0x75)]
+        [TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall), DispId(0x75)]
         public virtual extern void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData, [In, MarshalAs(UnmanagedType.BStr), Optional, DefaultParameterValue("0")] string EncryptionPassword, [In, Optional, DefaultParameterValue(false)] bool CleanCollections, [In, Optional, DefaultParameterValue(false)] bool fResetRequiredServices, [In, Optional, DefaultParameterValue(true)] bool fReloadConfiguration, [Out, MarshalAs(UnmanagedType.BStr), Optional, DefaultParameterValue("0")] out string pbstrNewItemKey);
         public virtual extern event IFPCPersistSink_ProgressEventHandler Progress;
     }

@@ -52,13 +52,13 @@ namespace FPCLib {
         /// <summary>
         /// Hidden (0x40) member that returns an int bitmask.
         /// </summary>
-        [DispId(0x74), TypeLibFunc((short) 0x40), MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(0x74), TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern int GetDirtyFeatureMask();
         /// <summary>
         /// Returns the new item's key through the out string. The other defaults are the same as
         /// Import.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x75), TypeLibFunc((short) 0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x75), TypeLibFunc(0x40)]
         public virtual extern void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData, [In, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] string EncryptionPassword, [In, Optional, DefaultParameterValue(false)] bool CleanCollections, [In, Optional, DefaultParameterValue(false)] bool fResetRequiredServices, [In, Optional, DefaultParameterValue(true)] bool fReloadConfiguration, [Out, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] out string pbstrNewItemKey);
         /// <summary>
         /// DispId 0 default member; the key is marshalled as a VARIANT.
