@@ -122,12 +122,12 @@ namespace FPCLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(111)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         void WaitForChanges([In] uint hEvent);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(112)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         void CancelWaitForChanges();
 
         /// <summary>
@@ -140,12 +140,12 @@ namespace FPCLib
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(116)]
-        [TypeLibFunc(0x40)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         int GetDirtyFeatureMask();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(117)]
-        [TypeLibFunc(0x40)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData,
                          [In, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] string EncryptionPassword,
                          [In, Optional, DefaultParameterValue(false)] bool CleanCollections,
@@ -155,13 +155,13 @@ namespace FPCLib
     }
 
     /// <summary>
-    /// InterfaceType 2 makes this a dispatch-only interface, so calls go by DispId through
+    /// InterfaceIsIDispatch makes this a dispatch-only interface, so calls go by DispId through
     /// IDispatch and not through a vtable.
     /// </summary>
     [ComImport]
     [Guid("D5DF7881-38EF-48D8-94F8-74B8994ECCC2")]
-    [TypeLibType(0x1000)]
-    [InterfaceType(2)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IFPCPersistSink
     {
         /// <summary>
@@ -282,12 +282,12 @@ namespace FPCLib
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(111)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         new void WaitForChanges([In] uint hEvent);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(112)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         new void CancelWaitForChanges();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -296,12 +296,12 @@ namespace FPCLib
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(116)]
-        [TypeLibFunc(0x40)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         new int GetDirtyFeatureMask();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(117)]
-        [TypeLibFunc(0x40)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         new void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData,
                              [In, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] string EncryptionPassword,
                              [In, Optional, DefaultParameterValue(false)] bool CleanCollections,

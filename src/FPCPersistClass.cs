@@ -46,12 +46,12 @@ namespace FPCLib {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(100)]
         public virtual extern void Refresh();
         /// <summary>
-        /// hEvent is a 32-bit unsigned handle value. TypeLibFunc(1) marks the method restricted in
-        /// the type library. CancelWaitForChanges is the paired call.
+        /// hEvent is a 32-bit unsigned handle value. The method is restricted in the type library.
+        /// CancelWaitForChanges is the paired call.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6f), TypeLibFunc(1)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6f), TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         public virtual extern void WaitForChanges([In] uint hEvent);
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(1), DispId(0x70)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FRestricted), DispId(0x70)]
         public virtual extern void CancelWaitForChanges();
         /// <summary>
         /// Returns an int bitmask, which callers should test bit by bit.
@@ -59,15 +59,15 @@ namespace FPCLib {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x73)]
         public virtual extern int GetServiceRestartMask();
         /// <summary>
-        /// TypeLibFunc 0x40 hides this method in the type library, although it can still be called.
+        /// FHidden hides this method in the type library, although it can still be called.
         /// </summary>
-        [DispId(0x74), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40)]
+        [DispId(0x74), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern int GetDirtyFeatureMask();
         /// <summary>
         /// Import variant that hands back the key of the created item through pbstrNewItemKey. Its
         /// optional inputs have the same defaults as Import.
         /// </summary>
-        [TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall), DispId(0x75)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden), MethodImpl(MethodImplOptions.InternalCall), DispId(0x75)]
         public virtual extern void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData, [In, MarshalAs(UnmanagedType.BStr), Optional, DefaultParameterValue("0")] string EncryptionPassword, [In, Optional, DefaultParameterValue(false)] bool CleanCollections, [In, Optional, DefaultParameterValue(false)] bool fResetRequiredServices, [In, Optional, DefaultParameterValue(true)] bool fReloadConfiguration, [Out, MarshalAs(UnmanagedType.BStr), Optional, DefaultParameterValue("0")] out string pbstrNewItemKey);
         public virtual extern event IFPCPersistSink_ProgressEventHandler Progress;
     }

@@ -40,25 +40,25 @@ namespace FPCLib {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(100)]
         public virtual extern void Refresh();
         /// <summary>
-        /// Restricted member (TypeLibFunc 1); hEvent is a uint handle value. Pair it with
+        /// Restricted member; hEvent is a uint handle value. Pair it with
         /// CancelWaitForChanges.
         /// </summary>
-        [DispId(0x6f), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(1)]
+        [DispId(0x6f), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         public virtual extern void WaitForChanges([In] uint hEvent);
-        [TypeLibFunc(1), MethodImpl(MethodImplOptions.InternalCall), DispId(0x70)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted), MethodImpl(MethodImplOptions.InternalCall), DispId(0x70)]
         public virtual extern void CancelWaitForChanges();
         [DispId(0x73), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern int GetServiceRestartMask();
         /// <summary>
-        /// Hidden (0x40) member that returns an int bitmask.
+        /// Hidden member that returns an int bitmask.
         /// </summary>
-        [DispId(0x74), TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(0x74), TypeLibFunc(TypeLibFuncFlags.FHidden), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern int GetDirtyFeatureMask();
         /// <summary>
         /// Returns the new item's key through the out string. The other defaults are the same as
         /// Import.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x75), TypeLibFunc(0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x75), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData, [In, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] string EncryptionPassword, [In, Optional, DefaultParameterValue(false)] bool CleanCollections, [In, Optional, DefaultParameterValue(false)] bool fResetRequiredServices, [In, Optional, DefaultParameterValue(true)] bool fReloadConfiguration, [Out, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] out string pbstrNewItemKey);
         /// <summary>
         /// DispId 0 default member; the key is marshalled as a VARIANT.

@@ -10,7 +10,7 @@ using global::System.Runtime.InteropServices;
 /// </summary>
 [ComImport]
 [TypeLibType(80)]
-[InterfaceType(1)]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 [Guid("6B4847DF-C7D4-4F6C-84C1-51746EB827F5")]
 public interface IFPCItemInternal
 {

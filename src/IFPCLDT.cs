@@ -53,14 +53,14 @@ public interface IFPCLDT : IFPCPersist, IEnumerable
     void Refresh();
 
     /// <summary>
-    /// TypeLibFunc 1 marks this method as restricted. hEvent is passed as a 32-bit unsigned value.
+    /// This method is restricted. hEvent is passed as a 32-bit unsigned value.
     /// </summary>
     [DispId(111)]
     [MethodImpl(MethodImplOptions.InternalCall)]
-    [TypeLibFunc(1)]
+    [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
     void WaitForChanges([In] uint hEvent);
 
-    [TypeLibFunc(1)]
+    [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
     [DispId(112)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     void CancelWaitForChanges();
@@ -70,15 +70,15 @@ public interface IFPCLDT : IFPCPersist, IEnumerable
     int GetServiceRestartMask();
 
     /// <summary>
-    /// TypeLibFunc 64 hides this method from type library browsers. It is still callable.
+    /// FHidden hides this method from type library browsers. It is still callable.
     /// </summary>
     [DispId(116)]
-    [TypeLibFunc(64)]
+    [TypeLibFunc(TypeLibFuncFlags.FHidden)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     int GetDirtyFeatureMask();
 
     [DispId(117)]
-    [TypeLibFunc(64)]
+    [TypeLibFunc(TypeLibFuncFlags.FHidden)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     void ImportAsNew([In][MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData, [In][Optional][DefaultParameterValue("0")][MarshalAs(UnmanagedType.BStr)] string EncryptionPassword, [In][Optional][DefaultParameterValue(false)] bool CleanCollections, [In][Optional][DefaultParameterValue(false)] bool fResetRequiredServices, [In][Optional][DefaultParameterValue(true)] bool fReloadConfiguration, [Optional][DefaultParameterValue("0")][MarshalAs(UnmanagedType.BStr)][Out] out string pbstrNewItemKey);
 

@@ -34,9 +34,9 @@ namespace FPCLib
         FPCVendorParametersSet Add([In, MarshalAs(UnmanagedType.BStr)] string Id, [In] bool Encrypted = false, [In] bool EncryptionReadable = false);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x67)]
         void Remove([MarshalAs(UnmanagedType.Struct)] object v);
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6f), TypeLibFunc(1)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6f), TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         void WaitForChanges([In] uint hEvent);
-        [TypeLibFunc(1), DispId(0x70), MethodImpl(MethodImplOptions.InternalCall)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted), DispId(0x70), MethodImpl(MethodImplOptions.InternalCall)]
         void CancelWaitForChanges();
     }
 }

@@ -42,27 +42,27 @@ namespace FPCLib
         [DispId(100), MethodImpl(MethodImplOptions.InternalCall)]
         void Refresh();
         /// <summary>
-        /// TypeLibFunc(1) marks this member restricted. hEvent is a handle passed as uint, so it
+        /// This member is restricted. hEvent is a handle passed as uint, so it
         /// holds only 32 bits.
         /// </summary>
-        [DispId(0x6f), TypeLibFunc(1), MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(0x6f), TypeLibFunc(TypeLibFuncFlags.FRestricted), MethodImpl(MethodImplOptions.InternalCall)]
         void WaitForChanges([In] uint hEvent);
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(1), DispId(0x70)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FRestricted), DispId(0x70)]
         void CancelWaitForChanges();
         [DispId(0x73), MethodImpl(MethodImplOptions.InternalCall)]
         int GetServiceRestartMask();
         /// <summary>
-        /// TypeLibFunc(0x40) marks this member hidden; the binding still needs it to keep the
+        /// FHidden marks this member hidden; the binding still needs it to keep the
         /// vtable slots aligned.
         /// </summary>
-        [TypeLibFunc(0x40), DispId(0x74), MethodImpl(MethodImplOptions.InternalCall)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden), DispId(0x74), MethodImpl(MethodImplOptions.InternalCall)]
         int GetDirtyFeatureMask();
         /// <summary>
         /// The defaults are spelled out with Optional and DefaultParameterValue rather than C#
         /// default values, but they match Import's. The key of the new item comes back in
         /// pbstrNewItemKey.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x75), TypeLibFunc(0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x75), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void ImportAsNew([In, MarshalAs(UnmanagedType.IUnknown)] object pDocument, [In] int OptionalData, [In, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] string EncryptionPassword, [In, Optional, DefaultParameterValue(false)] bool CleanCollections, [In, Optional, DefaultParameterValue(false)] bool fResetRequiredServices, [In, Optional, DefaultParameterValue(true)] bool fReloadConfiguration, [Out, Optional, DefaultParameterValue("0"), MarshalAs(UnmanagedType.BStr)] out string pbstrNewItemKey);
         /// <summary>
         /// If ObtainFromDHCP is true, the server names may be left at their "0" defaults.
